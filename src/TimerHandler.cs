@@ -57,8 +57,8 @@ public class TimerHandler : MonoBehaviour {
         {
             seconds--;
         }
-        // Seconds are not zero-padded, so 1:05 appears as "1:5".
-        timer.text = minutes.ToString() + ":" + seconds.ToString();
+        // Seconds are shown with two digits, so 1:05 appears as "1:05".
+        timer.text = minutes.ToString() + ":" + seconds.ToString("00");
 		once = false;
 	}
 }

@@ -10,9 +10,9 @@ public class Wrongdirection : MonoBehaviour {
 	/// Sets the shared rightdirection flag from the bus's rotation; rightdirection is static, so
 	/// every instance writes the same value.
 	/// </summary>
-	void OntriggerEnter(Collider other){
-		// The range is rotation plus or minus 30 in the units of the quaternion's y component.
-		if (bus.transform.rotation.y > rotation - 30 && bus.transform.rotation.y < rotation + 30) {
+	void OnTriggerEnter(Collider other){
+		// The bus's heading, in degrees, must lie within rotation plus or minus 30.
+		if (bus.transform.eulerAngles.y > rotation - 30 && bus.transform.eulerAngles.y < rotation + 30) {
 			rightdirection = true;
 		} else {
 			rightdirection = false;
