@@ -11,8 +11,8 @@ public class Wrongdirection : MonoBehaviour {
 	/// every instance writes the same value.
 	/// </summary>
 	void OnTriggerEnter(Collider other){
-		// The bus's heading, in degrees, must lie within rotation plus or minus 30.
-		if (bus.transform.eulerAngles.y > rotation - 30 && bus.transform.eulerAngles.y < rotation + 30) {
+		// The bus's heading, in degrees, must lie within 30 of rotation, either way round the circle.
+		if (Mathf.Abs(Mathf.DeltaAngle(rotation, bus.transform.eulerAngles.y)) < 30) {
 			rightdirection = true;
 		} else {
 			rightdirection = false;

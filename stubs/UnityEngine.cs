@@ -36,6 +36,17 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
+	public static class Mathf
+	{
+		public static float Abs(float f) => Math.Abs(f);
+		// The shortest signed turn from current to target, in degrees between -180 and 180.
+		public static float DeltaAngle(float current, float target)
+		{
+			float d = (target - current) % 360;
+			return d > 180 ? d - 360 : d < -180 ? d + 360 : d;
+		}
+	}
+
 	public struct Vector3 { public float x, y, z; }
 
 	public class AudioClip { }

@@ -113,5 +113,6 @@ public class JobTests
 	{
 		Assert.True(Scenes.Checkpoint(80, 90));
 		Assert.False(Scenes.Checkpoint(200, 90));
+		Assert.True(Scenes.Checkpoint(350, 10));
 	}
 }
