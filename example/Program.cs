@@ -1,4 +1,4 @@
-// The start: plays the engine's part as the Android player. It builds the menu scene, takes each step
+// Plays the engine's part as the Android player. It builds the menu scene, takes each step
 // given on the command line and runs one frame after it.
 using System;
 using System.Globalization;

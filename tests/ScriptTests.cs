@@ -6,11 +6,11 @@ using UnityEngine.UI;
 using Xunit;
 
 // The engine's state is static, so every test is in this one class and they run one at a time.
-public class JobTests
+public class ScriptTests
 {
 	readonly StringWriter output = new();
 
-	public JobTests()
+	public ScriptTests()
 	{
 		Engine.Reset();
 		Console.SetOut(output);
